@@ -1,0 +1,126 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using EvreTix.BLL;
+using EvreTix.Common;
+public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
+{
+    protected B_Admin admin = new B_Admin();
+    protected B_DPanoramic pll = new B_DPanoramic();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+
+        admin.CheckIsLogin();
+
+        if (Request.QueryString["menu"] != null)
+        {
+            if (Request.QueryString["menu"] == "delete")
+            {
+                int groupid = DataConverter.CLng(Request.QueryString["id"]);
+                pll.DeleteByGroupID(groupid);
+            }
+        }
+
+        DataTable Cll = pll.Select_All();
+        Page_list(Cll, "");
+    }
+    public void Page_list(DataTable Cll, string order)
+    {
+        int CurrentPage;
+        int cur = 0;
+        if (Request.Form["DropDownList1"] != null)
+        {
+            cur = Convert.ToInt32(Request.Form["DropDownList1"]);
+        }
+        else
+        {
+            cur = Convert.ToInt32(Request.QueryString["CurrentPage"]);
+        }
+        CurrentPage = cur;
+        if (CurrentPage <= 0) { CurrentPage = 1; }
+
+
+        if (Cll != null)
+        {
+            PagedDataSource objds = new PagedDataSource();
+            Cll.DefaultView.Sort = order;
+            objds.DataSource = Cll.DefaultView;
+            objds.AllowPaging = true;
+            if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+            {
+                objds.PageSize = Convert.ToInt32(Request.QueryString["txtPage"]);
+            }
+            if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+            {
+                objds.PageSize = Convert.ToInt32(Request.Form["txtPage"]);
+            }
+
+            objds.CurrentPageIndex = CurrentPage - 1;
+            Repeater1.DataSource = objds;
+            Repeater1.DataBind();
+            Allnum.Text = Cll.DefaultView.Count.ToString();
+
+            int pagecount = objds.PageCount;
+            int Cpage = objds.CurrentPageIndex;
+            int posr = CurrentPage - 1;
+            int posd = CurrentPage + 1;
+            int last = pagecount;
+            if (pagecount <= CurrentPage)
+            {
+                posd = pagecount;
+                Downpage.Enabled = false;
+            }
+            else
+            {
+                Downpage.Enabled = true;
+            }
+            if (posr <= 0)
+            {
+                posr = 0;
+                Nextpage.Enabled = false;
+            }
+            else
+            {
+                Nextpage.Enabled = true;
+            }
+            Toppage.Text = "<a href=?Currentpage=0&txtPage=" + objds.PageSize + ">首页</a>";
+
+            Nextpage.Text = "<a href=?Currentpage=" + posr.ToString() + "&txtPage=" + objds.PageSize + ">上一页</a>";
+            Downpage.Text = "<a href=?Currentpage=" + posd.ToString() + "&txtPage=" + objds.PageSize + ">下一页</a>";
+            Endpage.Text = "<a href=?Currentpage=" + last.ToString() + "&txtPage=" + objds.PageSize + ">尾页</a>";
+            Nowpage.Text = CurrentPage.ToString();
+            PageSize.Text = pagecount.ToString();
+            txtPage.Text = objds.PageSize.ToString();
+            DropDownList1.Items.Clear();
+            for (int i = 1; i <= pagecount; i++)
+            {
+                DropDownList1.Items.Add(i.ToString());
+            }
+            for (int j = 0; j < DropDownList1.Items.Count; j++)
+            {
+                if (DropDownList1.Items[j].Value == Nowpage.Text)
+                {
+                    DropDownList1.SelectedValue = Nowpage.Text;
+                    break;
+                }
+            }
+
+        }
+    }
+    protected void txtPage_TextChanged(object sender, EventArgs e)
+    {
+        this.ViewState["page"] = "1";
+        DataTable Cll = pll.Select_All();
+        Page_list(Cll, "");
+    }
+    protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        DataTable Cll = pll.Select_All();
+        Page_list(Cll, "");
+    }
+}
