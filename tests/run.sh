@@ -26,12 +26,17 @@ post()
 {
     local url=$1 hidden fields=() field
     shift
-    mapfile -t hidden < <(get "$url" | sed -n 's/.*<input type="hidden" name="\([^"]*\)" id="[^"]*" value="\([^"]*\)".*/\1=\2/p')
+    mapfile -t hidden < <(get "$url" | grep -o '<input type="hidden"[^>]*>' | sed 's/.* name="\([^"]*\)".* value="\([^"]*\)".*/\1=\2/')
     for field in "${hidden[@]}" "$@"
     do
         fields+=(--data-urlencode "$field")
     done
     get -L "${fields[@]}" "$url"
+}
+# the domains a licence list shows, in its order
+domains()
+{
+    grep -o '<td>[a-z./]*example</td>' | sed 's/<[^>]*>//g' | tr '\n' ' '
 }
 check()
 {
@@ -57,6 +62,28 @@ check "a wrong password is refused" "用户名或密码错误" \
 check "signing in leads back to the page asked for" "<h1>全景管理向导</h1>" \
     "$(post "$site_url/Login.aspx?ReturnUrl=%2fmanage%2fPanoramic%2fPanoramicGuide.aspx" username=admin password=admin888 Button1=登录)"
 check "the create-view page shows its heading" "<h1>创建全景</h1>" "$(get "$site_url/Panoramic/CreateView.aspx")"
+
+lic=http://www.vendor.example:$port/manage/Panoramic
+cer=$dir/src/License
+post "http://www.vendor.example:$port/manage/Login.aspx" username=admin password=admin888 Button1=登录 > /dev/null
+post "$lic/Addcer.aspx?menu=add" domain=a.example carstart=true Button1=添加 > /dev/null
+check "adding a domain writes its licence" "^a\.example|.*|true$" "$(cat "$cer/a.example.cer")"
+check "the list shows the added domain approved" "已通过" "$(get "$lic/Managecer.aspx" | grep -A2 '<td>a.example</td>')"
+added=$(cut -d'|' -f2 "$cer/a.example.cer")
+post "$lic/Addcer.aspx?menu=edit&file=$cer/a.example.cer" domain=a.example carstart=false Button1=修改 > /dev/null
+check "editing keeps the added time and changes the status" "^a\.example|$added|false$" "$(cat "$cer/a.example.cer")"
+get -G --data-urlencode "file=$cer/a.example.cer" "$lic/Managecer.aspx?menu=inline" > /dev/null
+check "the toggle link flips the status" "|true$" "$(cat "$cer/a.example.cer")"
+check "the trial link shows the trial" "试用中" "$(get -G --data-urlencode "file=$cer/a.example.cer" "$lic/Managecer.aspx?menu=try")"
+post "$lic/Addcer.aspx?menu=add" domain=b.example carstart=false Button1=添加 > /dev/null
+check "a search shows only the matching domains" "^b.example $" "$(post "$lic/Managecer.aspx" keyworld=b Button1=搜索 | domains)"
+pages="$(get "$lic/Managecer.aspx?txtPage=1" | domains)$(get "$lic/Managecer.aspx?txtPage=1&CurrentPage=2" | domains)"
+check "with one a page, the second page shows the other domain" "^\(a.example b.example\|b.example a.example\) $" "$pages"
+get -G --data-urlencode "file=$cer/a.example.cer" "$lic/Managecer.aspx?menu=delete" > /dev/null
+check "delete removes the licence" "^b.example.cer$" "$(ls "$cer")"
+check "another host name is refused" "您没有权限访问此文件!" "$(get "$site_url/Panoramic/Managecer.aspx")"
+post "$lic/Addcer.aspx?menu=add" domain=../x carstart=true Button1=添加 > /dev/null
+check "a domain that leaves the licence folder writes no file" "^$" "$(find "$dir" -name x.cer)"
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]
