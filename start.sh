@@ -4,6 +4,7 @@
 cd "$(dirname "$0")" || exit 1
 port=${1:-8080}
 fcgi_port=$((port + 1))
+[ -f src/App_Data/Panoramic.db ] || sqlite3 src/App_Data/Panoramic.db < src/App_Data/Panoramic.sql || exit 1
 run=$(mktemp -d)
 sed "s/FCGI_PORT/$fcgi_port/; s/PORT/$port/" nginx.conf > "$run/nginx.conf"
 trap 'kill $mono $web 2>/dev/null; wait; rm -rf "$run"' EXIT

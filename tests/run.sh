@@ -33,10 +33,10 @@ post()
     done
     get -L "${fields[@]}" "$url"
 }
-# the domains a licence list shows, in its order
-domains()
+# cells PATTERN: the table cells of a page that match PATTERN, in their order
+cells()
 {
-    grep -o '<td>[a-z./]*example</td>' | sed 's/<[^>]*>//g' | tr '\n' ' '
+    grep -o "<td>$1</td>" | sed 's/<[^>]*>//g' | tr '\n' ' '
 }
 check()
 {
@@ -76,14 +76,26 @@ get -G --data-urlencode "file=$cer/a.example.cer" "$lic/Managecer.aspx?menu=inli
 check "the toggle link flips the status" "|true$" "$(cat "$cer/a.example.cer")"
 check "the trial link shows the trial" "试用中" "$(get -G --data-urlencode "file=$cer/a.example.cer" "$lic/Managecer.aspx?menu=try")"
 post "$lic/Addcer.aspx?menu=add" domain=b.example carstart=false Button1=添加 > /dev/null
-check "a search shows only the matching domains" "^b.example $" "$(post "$lic/Managecer.aspx" keyworld=b Button1=搜索 | domains)"
-pages="$(get "$lic/Managecer.aspx?txtPage=1" | domains)$(get "$lic/Managecer.aspx?txtPage=1&CurrentPage=2" | domains)"
+check "a search shows only the matching domains" "^b.example $" "$(post "$lic/Managecer.aspx" keyworld=b Button1=搜索 | cells '[a-z./]*example')"
+pages="$(get "$lic/Managecer.aspx?txtPage=1" | cells '[a-z./]*example')$(get "$lic/Managecer.aspx?txtPage=1&CurrentPage=2" | cells '[a-z./]*example')"
 check "with one a page, the second page shows the other domain" "^\(a.example b.example\|b.example a.example\) $" "$pages"
 get -G --data-urlencode "file=$cer/a.example.cer" "$lic/Managecer.aspx?menu=delete" > /dev/null
 check "delete removes the licence" "^b.example.cer$" "$(ls "$cer")"
 check "another host name is refused" "您没有权限访问此文件!" "$(get "$site_url/Panoramic/Managecer.aspx")"
 post "$lic/Addcer.aspx?menu=add" domain=../x carstart=true Button1=添加 > /dev/null
 check "a domain that leaves the licence folder writes no file" "^$" "$(find "$dir" -name x.cer)"
+
+sqlite3 "$dir/src/App_Data/Panoramic.db" "INSERT INTO DPanoramic VALUES (1, 'pano-one', '/1.xml', '2026-12-01 10:00:00'),
+    (2, 'pano-two', '/2.xml', '2026-12-02 10:00:00'), (3, 'pano-three', '/3.xml', '2026-12-03 10:00:00');
+    INSERT INTO DMusic VALUES (1, 'music-one', '/1.mp3', '2026-12-01 10:00:00'), (2, 'music-two', '/2.mp3', '2026-12-02 10:00:00');"
+pano=$site_url/Panoramic/PanoramicManage.aspx
+pages="$(get "$pano?txtPage=2" | cells '[a-z]*-[a-z]*')$(get "$pano?txtPage=2&CurrentPage=2" | cells '[a-z]*-[a-z]*')"
+check "the panorama list shows its rows newest first, two a page" "^pano-three pano-two pano-one $" "$pages"
+check "deleting a panorama removes only it" "^pano-three pano-one $" "$(get "$pano?menu=delete&id=2" | cells '[a-z]*-[a-z]*')"
+check "an id that is no number deletes nothing" "^pano-three pano-one $" "$(get "$pano?menu=delete&id=abc" | cells '[a-z]*-[a-z]*')"
+music=$site_url/Panoramic/MusicManage.aspx
+check "the music list shows its rows" "^music-two music-one $" "$(get "$music" | cells '[a-z]*-[a-z]*')"
+check "deleting a piece of music removes only it" "^music-two $" "$(get "$music?menu=delete&id=1" | cells '[a-z]*-[a-z]*')"
 
 echo "$passed passed, $failed failed"
 [ $failed = 0 ]

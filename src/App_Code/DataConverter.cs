@@ -12,5 +12,10 @@ namespace EvreTix.Common
             DateTime result;
             return DateTime.TryParse(input, out result) ? result : DateTime.MinValue;
         }
+        public static int CLng(string input)
+        {
+            int result;
+            return int.TryParse(input, out result) ? result : 0;
+        }
     }
 }
