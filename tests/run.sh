@@ -65,7 +65,8 @@ check "the create-view page shows its heading" "<h1>创建全景</h1>" "$(get "$
 
 lic=http://www.vendor.example:$port/manage/Panoramic
 cer=$dir/src/License
-post "http://www.vendor.example:$port/manage/Login.aspx" username=admin password=admin888 Button1=登录 > /dev/null
+check "signing in with no page asked for leads to the guide" "<h1>全景管理向导</h1>" \
+    "$(post "http://www.vendor.example:$port/manage/Login.aspx" username=admin password=admin888 Button1=登录)"
 post "$lic/Addcer.aspx?menu=add" domain=a.example carstart=true Button1=添加 > /dev/null
 check "adding a domain writes its licence" "^a\.example|.*|true$" "$(cat "$cer/a.example.cer")"
 check "the list shows the added domain approved" "已通过" "$(get "$lic/Managecer.aspx" | grep -A2 '<td>a.example</td>')"

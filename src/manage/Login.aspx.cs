@@ -10,7 +10,16 @@ public partial class manage_Login : System.Web.UI.Page
     {
         if (FormsAuthentication.Authenticate(username.Text, password.Text))
         {
-            FormsAuthentication.RedirectFromLoginPage(username.Text, false);
+            if (Request.QueryString["ReturnUrl"] != null)
+            {
+                FormsAuthentication.RedirectFromLoginPage(username.Text, false);
+            }
+            else
+            {
+                // 没有 ReturnUrl 时 Mono 转到 index.aspx 而不是 defaultUrl
+                FormsAuthentication.SetAuthCookie(username.Text, false);
+                Response.Redirect(FormsAuthentication.DefaultUrl);
+            }
         }
         else
         {
