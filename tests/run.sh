@@ -80,6 +80,8 @@ post "$lic/Addcer.aspx?menu=add" domain=b.example carstart=false Button1=添加 
 check "a search shows only the matching domains" "^b.example $" "$(post "$lic/Managecer.aspx" keyworld=b Button1=搜索 | cells '[a-z./]*example')"
 pages="$(get "$lic/Managecer.aspx?txtPage=1" | cells '[a-z./]*example')$(get "$lic/Managecer.aspx?txtPage=1&CurrentPage=2" | cells '[a-z./]*example')"
 check "with one a page, the second page shows the other domain" "^\(a.example b.example\|b.example a.example\) $" "$pages"
+check "a larger page size on the second page goes back to page one" "^\(a.example b.example\|b.example a.example\) $" \
+    "$(post "$lic/Managecer.aspx?txtPage=1&CurrentPage=2" txtPage=20 DropDownList1=2 | cells '[a-z./]*example')"
 get -G --data-urlencode "file=$cer/a.example.cer" "$lic/Managecer.aspx?menu=delete" > /dev/null
 check "delete removes the licence" "^b.example.cer$" "$(ls "$cer")"
 check "another host name is refused" "您没有权限访问此文件!" "$(get "$site_url/Panoramic/Managecer.aspx")"
@@ -92,6 +94,8 @@ sqlite3 "$dir/src/App_Data/Panoramic.db" "INSERT INTO DPanoramic VALUES (1, 'pan
 pano=$site_url/Panoramic/PanoramicManage.aspx
 pages="$(get "$pano?txtPage=2" | cells '[a-z]*-[a-z]*')$(get "$pano?txtPage=2&CurrentPage=2" | cells '[a-z]*-[a-z]*')"
 check "the panorama list shows its rows newest first, two a page" "^pano-three pano-two pano-one $" "$pages"
+check "a larger page size on the last page goes back to page one" "^pano-three pano-two pano-one $" \
+    "$(post "$pano?txtPage=1&CurrentPage=3" txtPage=10 DropDownList1=3 | cells '[a-z]*-[a-z]*')"
 check "deleting a panorama removes only it" "^pano-three pano-one $" "$(get "$pano?menu=delete&id=2" | cells '[a-z]*-[a-z]*')"
 check "an id that is no number deletes nothing" "^pano-three pano-one $" "$(get "$pano?menu=delete&id=abc" | cells '[a-z]*-[a-z]*')"
 music=$site_url/Panoramic/MusicManage.aspx

@@ -15,6 +15,7 @@ public partial class manage_Panoramic_Managecer : CustomerPageAction
 {
     B_Admin admin = new B_Admin();
     protected string keyworldtxt ="";
+    protected IList<M_PanoramicCer> pano;
     protected void Page_Load(object sender, EventArgs e)
     {
         admin.CheckIsLogin();
@@ -46,7 +47,7 @@ public partial class manage_Panoramic_Managecer : CustomerPageAction
             keyworldtxt = Request.Form["keyworld"];
            
         }
-        IList<M_PanoramicCer> pano = new List<M_PanoramicCer>();
+        pano = new List<M_PanoramicCer>();
         if (System.IO.Directory.Exists(Server.MapPath("../../License")))
         {
             if (Request.QueryString["menu"] != null)
@@ -147,6 +148,11 @@ public partial class manage_Panoramic_Managecer : CustomerPageAction
         {
             cur = Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
+        if (this.ViewState["page"] != null)
+        {
+            cur = Convert.ToInt32(this.ViewState["page"]);
+            this.ViewState.Remove("page");
+        }
         CurrentPage = cur;
         if (CurrentPage <= 0) { CurrentPage = 1; }
 
@@ -229,6 +235,7 @@ public partial class manage_Panoramic_Managecer : CustomerPageAction
     protected void txtPage_TextChanged(object sender, EventArgs e)
     {
         this.ViewState["page"] = "1";
+        Page_list(pano, "");
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {

@@ -41,6 +41,11 @@ public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
         {
             cur = Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
+        if (this.ViewState["page"] != null)
+        {
+            cur = Convert.ToInt32(this.ViewState["page"]);
+            this.ViewState.Remove("page");
+        }
         CurrentPage = cur;
         if (CurrentPage <= 0) { CurrentPage = 1; }
 
