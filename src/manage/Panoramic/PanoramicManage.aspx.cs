@@ -56,13 +56,14 @@ public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
             Cll.DefaultView.Sort = order;
             objds.DataSource = Cll.DefaultView;
             objds.AllowPaging = true;
-            if (Request.QueryString["txtPage"] != null && Request.QueryString["txtPage"] != "")
+            int size;
+            if (int.TryParse(Request.QueryString["txtPage"], out size))
             {
-                objds.PageSize = Convert.ToInt32(Request.QueryString["txtPage"]);
+                objds.PageSize = size;
             }
-            if (Request.Form["txtPage"] != null && Request.Form["txtPage"] != "")
+            if (int.TryParse(Request.Form["txtPage"], out size))
             {
-                objds.PageSize = Convert.ToInt32(Request.Form["txtPage"]);
+                objds.PageSize = size;
             }
 
             objds.CurrentPageIndex = CurrentPage - 1;
