@@ -139,21 +139,19 @@ public partial class manage_Panoramic_Managecer : CustomerPageAction
     public void Page_list(IList<M_PanoramicCer> Cll, string order)
     {
         int CurrentPage;
-        int cur = 0;
         if (Request.Form["DropDownList1"] != null)
         {
-            cur = Convert.ToInt32(Request.Form["DropDownList1"]);
+            CurrentPage = Convert.ToInt32(Request.Form["DropDownList1"]);
         }
         else
         {
-            cur = Convert.ToInt32(Request.QueryString["CurrentPage"]);
+            CurrentPage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
         if (this.ViewState["page"] != null)
         {
-            cur = Convert.ToInt32(this.ViewState["page"]);
+            CurrentPage = Convert.ToInt32(this.ViewState["page"]);
             this.ViewState.Remove("page");
         }
-        CurrentPage = cur;
         if (CurrentPage <= 0) { CurrentPage = 1; }
 
 
@@ -181,10 +179,8 @@ public partial class manage_Panoramic_Managecer : CustomerPageAction
             Allnum.Text = Cll.Count.ToString();
 
             int pagecount = objds.PageCount;
-            int Cpage = objds.CurrentPageIndex;
             int posr = CurrentPage - 1;
             int posd = CurrentPage + 1;
-            int last = pagecount;
             if (pagecount <= CurrentPage)
             {
                 posd = pagecount;
@@ -207,7 +203,7 @@ public partial class manage_Panoramic_Managecer : CustomerPageAction
 
             Nextpage.Text = "<a href=?Currentpage=" + posr.ToString() + "&txtPage=" + objds.PageSize + "&keyworld=" + keyworldtxt + ">上一页</a>";
             Downpage.Text = "<a href=?Currentpage=" + posd.ToString() + "&txtPage=" + objds.PageSize + "&keyworld=" + keyworldtxt + ">下一页</a>";
-            Endpage.Text = "<a href=?Currentpage=" + last.ToString() + "&txtPage=" + objds.PageSize + "&keyworld=" + keyworldtxt + ">尾页</a>";
+            Endpage.Text = "<a href=?Currentpage=" + pagecount.ToString() + "&txtPage=" + objds.PageSize + "&keyworld=" + keyworldtxt + ">尾页</a>";
             Nowpage.Text = CurrentPage.ToString();
             PageSize.Text = pagecount.ToString();
             txtPage.Text = objds.PageSize.ToString();

@@ -32,21 +32,19 @@ public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
     public void Page_list(DataTable Cll, string order)
     {
         int CurrentPage;
-        int cur = 0;
         if (Request.Form["DropDownList1"] != null)
         {
-            cur = Convert.ToInt32(Request.Form["DropDownList1"]);
+            CurrentPage = Convert.ToInt32(Request.Form["DropDownList1"]);
         }
         else
         {
-            cur = Convert.ToInt32(Request.QueryString["CurrentPage"]);
+            CurrentPage = Convert.ToInt32(Request.QueryString["CurrentPage"]);
         }
         if (this.ViewState["page"] != null)
         {
-            cur = Convert.ToInt32(this.ViewState["page"]);
+            CurrentPage = Convert.ToInt32(this.ViewState["page"]);
             this.ViewState.Remove("page");
         }
-        CurrentPage = cur;
         if (CurrentPage <= 0) { CurrentPage = 1; }
 
 
@@ -72,10 +70,8 @@ public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
             Allnum.Text = Cll.DefaultView.Count.ToString();
 
             int pagecount = objds.PageCount;
-            int Cpage = objds.CurrentPageIndex;
             int posr = CurrentPage - 1;
             int posd = CurrentPage + 1;
-            int last = pagecount;
             if (pagecount <= CurrentPage)
             {
                 posd = pagecount;
@@ -98,7 +94,7 @@ public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
 
             Nextpage.Text = "<a href=?Currentpage=" + posr.ToString() + "&txtPage=" + objds.PageSize + ">上一页</a>";
             Downpage.Text = "<a href=?Currentpage=" + posd.ToString() + "&txtPage=" + objds.PageSize + ">下一页</a>";
-            Endpage.Text = "<a href=?Currentpage=" + last.ToString() + "&txtPage=" + objds.PageSize + ">尾页</a>";
+            Endpage.Text = "<a href=?Currentpage=" + pagecount.ToString() + "&txtPage=" + objds.PageSize + ">尾页</a>";
             Nowpage.Text = CurrentPage.ToString();
             PageSize.Text = pagecount.ToString();
             txtPage.Text = objds.PageSize.ToString();
