@@ -193,21 +193,21 @@ public partial class manage_Panoramic_Managecer : CustomerPageAction
             if (posr <= 0)
             {
                 posr = 0;
-                Nextpage.Enabled = false;
+                Uppage.Enabled = false;
             }
             else
             {
-                Nextpage.Enabled = true;
+                Uppage.Enabled = true;
             }
             Toppage.Text = "<a href=?Currentpage=0&txtPage=" + objds.PageSize +"&keyworld="+keyworldtxt + ">首页</a>";
 
-            Nextpage.Text = "<a href=?Currentpage=" + posr.ToString() + "&txtPage=" + objds.PageSize + "&keyworld=" + keyworldtxt + ">上一页</a>";
+            Uppage.Text = "<a href=?Currentpage=" + posr.ToString() + "&txtPage=" + objds.PageSize + "&keyworld=" + keyworldtxt + ">上一页</a>";
             Downpage.Text = "<a href=?Currentpage=" + posd.ToString() + "&txtPage=" + objds.PageSize + "&keyworld=" + keyworldtxt + ">下一页</a>";
             Endpage.Text = "<a href=?Currentpage=" + pagecount.ToString() + "&txtPage=" + objds.PageSize + "&keyworld=" + keyworldtxt + ">尾页</a>";
             Nowpage.Text = CurrentPage.ToString();
-            PageSize.Text = pagecount.ToString();
+            Allpage.Text = pagecount.ToString();
             txtPage.Text = objds.PageSize.ToString();
-            pagess.Text = objds.PageSize.ToString();
+            pagesize.Text = objds.PageSize.ToString();
             DropDownList1.Items.Clear();
             for (int i = 1; i <= pagecount; i++)
             {

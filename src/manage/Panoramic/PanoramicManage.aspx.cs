@@ -84,19 +84,19 @@ public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
             if (posr <= 0)
             {
                 posr = 0;
-                Nextpage.Enabled = false;
+                Uppage.Enabled = false;
             }
             else
             {
-                Nextpage.Enabled = true;
+                Uppage.Enabled = true;
             }
             Toppage.Text = "<a href=?Currentpage=0&txtPage=" + objds.PageSize + ">首页</a>";
 
-            Nextpage.Text = "<a href=?Currentpage=" + posr.ToString() + "&txtPage=" + objds.PageSize + ">上一页</a>";
+            Uppage.Text = "<a href=?Currentpage=" + posr.ToString() + "&txtPage=" + objds.PageSize + ">上一页</a>";
             Downpage.Text = "<a href=?Currentpage=" + posd.ToString() + "&txtPage=" + objds.PageSize + ">下一页</a>";
             Endpage.Text = "<a href=?Currentpage=" + pagecount.ToString() + "&txtPage=" + objds.PageSize + ">尾页</a>";
             Nowpage.Text = CurrentPage.ToString();
-            PageSize.Text = pagecount.ToString();
+            Allpage.Text = pagecount.ToString();
             txtPage.Text = objds.PageSize.ToString();
             DropDownList1.Items.Clear();
             for (int i = 1; i <= pagecount; i++)
