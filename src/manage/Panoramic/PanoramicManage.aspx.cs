@@ -11,7 +11,7 @@ using EvreTix.Common;
 public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
 {
     protected B_Admin admin = new B_Admin();
-    protected B_DPanoramic pll = new B_DPanoramic();
+    protected B_DPanoramic panoramic = new B_DPanoramic();
     protected void Page_Load(object sender, EventArgs e)
     {
 
@@ -22,11 +22,11 @@ public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
             if (Request.QueryString["menu"] == "delete")
             {
                 int groupid = DataConverter.CLng(Request.QueryString["id"]);
-                pll.DeleteByGroupID(groupid);
+                panoramic.DeleteByGroupID(groupid);
             }
         }
 
-        DataTable Cll = pll.Select_All();
+        DataTable Cll = panoramic.Select_All();
         Page_list(Cll, "");
     }
     public void Page_list(DataTable Cll, string order)
@@ -117,12 +117,12 @@ public partial class manage_Panoramic_PanoramicManage : CustomerPageAction
     protected void txtPage_TextChanged(object sender, EventArgs e)
     {
         this.ViewState["page"] = "1";
-        DataTable Cll = pll.Select_All();
+        DataTable Cll = panoramic.Select_All();
         Page_list(Cll, "");
     }
     protected void DropDownList1_SelectedIndexChanged(object sender, EventArgs e)
     {
-        DataTable Cll = pll.Select_All();
+        DataTable Cll = panoramic.Select_All();
         Page_list(Cll, "");
     }
 }
